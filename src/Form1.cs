@@ -11,6 +11,7 @@ namespace HEX2MIF_Converter
         private int SizeInWords = 0;
         private int DataWidth = 0;
         private byte[] DataBuf = null;
+        private int ImageSizeInBytes = 0;
 
         OpenFileDialog openFile = new OpenFileDialog();
         SaveFileDialog saveFile = new SaveFileDialog();
@@ -295,8 +296,8 @@ namespace HEX2MIF_Converter
 
         /// <summary>
         /// Loads the chosen file into DataBuf and records its length in SizeInBytes. The file is
-        /// treated as Intel HEX only when its name ends with exactly ".hex" in lower case. Anything
-        /// else, including ".HEX", is read as raw binary.
+        /// treated as Intel HEX when its name ends with ".hex" in any case, such as ".HEX". Anything
+        /// else is read as raw binary.
         /// </summary>
         private void OpenBtn_Click(object sender, EventArgs e)
         {
@@ -307,7 +308,7 @@ namespace HEX2MIF_Converter
                 int size;
                 // Substring(Length - 4) throws when the chosen path is shorter than four
                 // characters.
-                if (filePath.Substring(filePath.Length - 4) == ".hex")
+                if (filePath.Substring(filePath.Length - 4).ToLowerInvariant() == ".hex")
                 {
                     StreamReader file_r = new StreamReader(filePath);
 
@@ -406,6 +407,7 @@ namespace HEX2MIF_Converter
                     file.Read(DataBuf, 0, Convert.ToInt32(fileSize));
                     file.Close();
                 }
+                ImageSizeInBytes = SizeInBytes;
                 InfoLb.Text = "Файл прочитан";
             }
         }
@@ -417,6 +419,17 @@ namespace HEX2MIF_Converter
         /// </summary>
         private void ConvertBtn_Click(object sender, EventArgs e)
         {
+            // A last word that the data fills only in part is completed with 0xFF bytes, as
+            // erased memory like the gaps between HEX records, so every format writes whole
+            // words. Each Convert starts again from the image as it was read.
+            int word_bytes = Convert.ToInt32(DataWidthCb.Text) / 8;
+            SizeInBytes = ImageSizeInBytes;
+            while (word_bytes > 0 && SizeInBytes % word_bytes != 0)
+            {
+                if (DataBuf.Length == SizeInBytes) Array.Resize(ref DataBuf, SizeInBytes + 1);
+                DataBuf[SizeInBytes++] = 0xFF;
+            }
+
             if (AlteraRB.Checked)
             {
                 string tmp = "";
@@ -491,9 +504,8 @@ namespace HEX2MIF_Converter
                         }
                         break;
                     case 16:
-                        // Steps by the word size in bytes. If SizeInBytes is not a multiple of the
-                        // word size, DataBuf[i + 1] and the later indexes go past the end and
-                        // throw.
+                        // Steps by the word size in bytes. SizeInBytes is a whole number of words
+                        // here, as the last word was completed above.
                         for (int i = 0; i < SizeInBytes; i += 2)
                         {
                             tmp = hbyteToString(Convert.ToByte(addr >> 24));

@@ -84,6 +84,16 @@ namespace HEX2MIF_Converter.Tests
         }
 
         [Fact]
+        public void UpperCaseHexExtensionIsReadAsIntelHex()
+        {
+            OpenHex("PROG.HEX", ":0400000011223344EA", ":00000001FF");
+
+            Assert.Equal(Lines("DEPTH = 4;", "WIDTH = 8;", "ADDRESS_RADIX = HEX;", "DATA_RADIX = HEX;", "CONTENT", "BEGIN",
+                "00000000 : 11;", "00000001 : 22;", "00000002 : 33;", "00000003 : 44;", "END;"),
+                ConvertTo("AlteraRB", "8", "4", "out.mif"));
+        }
+
+        [Fact]
         public void BinToGowinMiAt8PadsToRomSize()
         {
             Open("prog.bin", new byte[] { 0x01, 0x02, 0x0A });
@@ -110,6 +120,22 @@ namespace HEX2MIF_Converter.Tests
 
             Assert.Equal(Lines("memory_initialization_radix = 16;", "memory_initialization_vector =", "11223344,", "55667788;"),
                 ConvertTo("XilinxRB", "32", "4096", "out.coe"));
+        }
+
+        [Fact]
+        public void LastWordFilledInPartIsCompletedWithFF()
+        {
+            Open("prog.bin", new byte[] { 0x01, 0x02, 0x03, 0x04, 0x05 });
+
+            Assert.Equal(Lines("memory_initialization_radix = 16;", "memory_initialization_vector =", "0102,", "0304,", "05FF;"),
+                ConvertTo("XilinxRB", "16", "4096", "out16.coe"));
+            // The completed word is one of the ROM Size words, so padding still stops there.
+            Assert.Equal(Lines("#File_format=AddrHex", "#Address_depth=4", "#Data_width=16",
+                "00000000 : 0102", "00000001 : 0304", "00000002 : 05FF", "00000003 : FFFF"),
+                ConvertTo("GowinRB", "16", "4", "out16.mi"));
+            // A later Convert at another width starts again from the five bytes read.
+            Assert.Equal(Lines("memory_initialization_radix = 16;", "memory_initialization_vector =", "01,", "02,", "03,", "04,", "05;"),
+                ConvertTo("XilinxRB", "8", "4096", "out8.coe"));
         }
 
         [Fact]
