@@ -320,24 +320,32 @@ namespace HEX2MIF_Converter
                     // the buffer can be sized before any bytes are stored. Each line is assumed to
                     // start with ':' followed by the LL AAAA TT fields. Lines shorter than nine
                     // characters throw.
-                    while ((tmp = file_r.ReadLine()) != null)
+                    try
                     {
-                        Int32 t_addr;
-                        // The address field is big-endian: characters 3-4 give the high byte and
-                        // 5-6 the low byte. For example ":10C000..." gives 0xC000.
-                        t_addr = Convert.ToInt32((strToByte(tmp.Substring(5, 2)) | strToByte(tmp.Substring(3, 2)) << 8));
-                        // Only record type 00 (data) counts. Extended address records are not
-                        // applied, so every address stays within 0..0xFFFF.
-                        if (tmp.Substring(7, 2) == "00")
+                        while ((tmp = file_r.ReadLine()) != null)
                         {
-                            // Uses >= rather than >, so when several records share the highest
-                            // address, the length of the last one read wins.
-                            if (t_addr >= max_addr)
+                            Int32 t_addr;
+                            // The address field is big-endian: characters 3-4 give the high byte and
+                            // 5-6 the low byte. For example ":10C000..." gives 0xC000.
+                            t_addr = Convert.ToInt32((strToByte(tmp.Substring(5, 2)) | strToByte(tmp.Substring(3, 2)) << 8));
+                            // Only record type 00 (data) counts. Extended address records are not
+                            // applied, so every address stays within 0..0xFFFF.
+                            if (tmp.Substring(7, 2) == "00")
                             {
-                                max_addr = t_addr;
-                                max_size = Convert.ToInt32(strToByte(tmp.Substring(1, 2)));
+                                // Uses >= rather than >, so when several records share the highest
+                                // address, the length of the last one read wins.
+                                if (t_addr >= max_addr)
+                                {
+                                    max_addr = t_addr;
+                                    max_size = Convert.ToInt32(strToByte(tmp.Substring(1, 2)));
+                                }
                             }
                         }
+                    }
+                    finally
+                    {
+                        file_r.Close();
+                        file_r.Dispose();
                     }
 
                     // Buffer size is the end of the highest record. For example, a last record at
@@ -346,8 +354,6 @@ namespace HEX2MIF_Converter
                     // below goes out of range.
                     size = max_addr + max_size;
                     SizeInBytes = size;
-                    file_r.Close();
-                    file_r.Dispose();
 
                     // With no type 00 records, size is 0 and DataBuf is empty.
                     DataBuf = new byte[size];
@@ -363,25 +369,31 @@ namespace HEX2MIF_Converter
                     // offsets in DataBuf. The checksum byte at the end of each line is never read.
                     file_r = new StreamReader(filePath);
 
-                    while ((tmp = file_r.ReadLine()) != null)
+                    try
                     {
-                        if (tmp.Substring(7, 2) == "00")
+                        while ((tmp = file_r.ReadLine()) != null)
                         {
-                            byte len = strToByte(tmp.Substring(1, 2));
-                            Int32 addr = (strToByte(tmp.Substring(5, 2)) | (strToByte(tmp.Substring(3, 2)) << 8));
-
-                            // Keeps only the 2*len payload characters after the 9-character
-                            // header, dropping the checksum. A line shorter than its declared
-                            // length throws here.
-                            tmp = tmp.Substring(9, len * 2);
-
-                            for (int i = 0; i < len; i++)
+                            if (tmp.Substring(7, 2) == "00")
                             {
-                                DataBuf[addr + i] = strToByte(tmp.Substring(i * 2, 2));
+                                byte len = strToByte(tmp.Substring(1, 2));
+                                Int32 addr = (strToByte(tmp.Substring(5, 2)) | (strToByte(tmp.Substring(3, 2)) << 8));
+
+                                // Keeps only the 2*len payload characters after the 9-character
+                                // header, dropping the checksum. A line shorter than its declared
+                                // length throws here.
+                                tmp = tmp.Substring(9, len * 2);
+
+                                for (int i = 0; i < len; i++)
+                                {
+                                    DataBuf[addr + i] = strToByte(tmp.Substring(i * 2, 2));
+                                }
                             }
                         }
                     }
-                    file_r.Close();
+                    finally
+                    {
+                        file_r.Close();
+                    }
 
                 }
                 else
