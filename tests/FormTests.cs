@@ -41,17 +41,17 @@ namespace HEX2MIF_Converter.Tests
                 timer.Stop();
                 var buttons = dialog.Controls.OfType<Button>().Where(b => b.Text != "Help");
                 var fileName = dialog.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown);
-                var accept = buttons.Single(b => b.Text != "Cancel");
+                var button = buttons.Single(b => (b.Text == "Cancel") == (path == null));
                 // Mono's dialog refuses every file while it shows a folder that is gone (such as the one a
                 // former run deleted), so the open dialog is first taken to the file's folder.
-                if (path != null && accept.Text == "Open")
+                if (button.Text == "Open")
                 {
                     fileName.Text = Path.GetDirectoryName(path);
-                    accept.PerformClick();
+                    button.PerformClick();
                 }
                 if (path != null)
                     fileName.Text = path;
-                buttons.Single(b => (b.Text == "Cancel") == (path == null)).PerformClick();
+                button.PerformClick();
             };
             timer.Start();
         }
