@@ -305,7 +305,6 @@ namespace HEX2MIF_Converter
             {
                 filePath = openFile.FileName;
                 string tmp;
-                int size;
                 // Substring(Length - 4) throws when the chosen path is shorter than four
                 // characters.
                 if (filePath.Substring(filePath.Length - 4).ToLowerInvariant() == ".hex")
@@ -314,7 +313,6 @@ namespace HEX2MIF_Converter
 
                     Int32 max_addr = 0;
                     Int32 max_size = 0;
-                    size = 0;
 
                     // First pass: finds the data record with the highest 16-bit load address, so
                     // the buffer can be sized before any bytes are stored. Each line is assumed to
@@ -327,7 +325,7 @@ namespace HEX2MIF_Converter
                             Int32 t_addr;
                             // The address field is big-endian: characters 3-4 give the high byte and
                             // 5-6 the low byte. For example ":10C000..." gives 0xC000.
-                            t_addr = Convert.ToInt32((strToByte(tmp.Substring(5, 2)) | strToByte(tmp.Substring(3, 2)) << 8));
+                            t_addr = strToByte(tmp.Substring(5, 2)) | strToByte(tmp.Substring(3, 2)) << 8;
                             // Only record type 00 (data) counts. Extended address records are not
                             // applied, so every address stays within 0..0xFFFF.
                             if (tmp.Substring(7, 2) == "00")
@@ -337,7 +335,7 @@ namespace HEX2MIF_Converter
                                 if (t_addr >= max_addr)
                                 {
                                     max_addr = t_addr;
-                                    max_size = Convert.ToInt32(strToByte(tmp.Substring(1, 2)));
+                                    max_size = strToByte(tmp.Substring(1, 2));
                                 }
                             }
                         }
@@ -352,11 +350,10 @@ namespace HEX2MIF_Converter
                     // 0x0FF0 with length 0x10 gives 0x1000 = 4096 bytes. Records at lower
                     // addresses are assumed not to extend beyond this end. If one does, the write
                     // below goes out of range.
-                    size = max_addr + max_size;
-                    SizeInBytes = size;
+                    SizeInBytes = max_addr + max_size;
 
-                    // With no type 00 records, size is 0 and DataBuf is empty.
-                    DataBuf = new byte[size];
+                    // With no type 00 records, SizeInBytes is 0 and DataBuf is empty.
+                    DataBuf = new byte[SizeInBytes];
 
                     // Pre-fills with 0xFF so that gaps between HEX records read as erased memory
                     // in the output.
@@ -402,10 +399,9 @@ namespace HEX2MIF_Converter
                     // Int32, so a file of 2 GiB or more throws.
                     FileInfo fileInfo = new FileInfo(filePath);
                     Int32 fileSize = Convert.ToInt32(fileInfo.Length);
-                    size = fileSize;
-                    SizeInBytes = size;
+                    SizeInBytes = fileSize;
 
-                    DataBuf = new byte[size];
+                    DataBuf = new byte[SizeInBytes];
 
                     // This fill is overwritten in full when Read returns the whole file. It only
                     // matters for bytes that Read leaves unset.
@@ -416,7 +412,7 @@ namespace HEX2MIF_Converter
 
                     FileStream file = System.IO.File.OpenRead(filePath);
                     // A single Read call. Its return value is ignored.
-                    file.Read(DataBuf, 0, Convert.ToInt32(fileSize));
+                    file.Read(DataBuf, 0, fileSize);
                     file.Close();
                 }
                 ImageSizeInBytes = SizeInBytes;
